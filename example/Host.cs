@@ -6,6 +6,9 @@ using Object = UnityEngine.Object;
 /// </summary>
 public static class Host {
 
+	/// <summary>The game's sounds, loaded once for the scene and for typed lines that name them.</summary>
+	public static readonly Object[] Sounds = Resources.LoadAll("Sounds");
+
 	/// <summary>
 	/// Builds the game's scene in code as Unity would load it (named objects, their components,
 	/// inspector values and parents), then sends Awake to every component, then Start. The art is
@@ -13,8 +16,7 @@ public static class Host {
 	/// </summary>
 	public static Dictionary<string, GameObject> Load() {
 		var objects = new Dictionary<string, GameObject>();
-		Object[] sounds = Resources.LoadAll("Sounds");
-		AudioClip Sound(string name) => (AudioClip)sounds.First(s => s.name == name);
+		AudioClip Sound(string name) => (AudioClip)Sounds.First(s => s.name == name);
 		Sprite Art(string name) => new Sprite { name = name };
 		GameObject Add(string name, GameObject parent = null, bool active = true) {
 			var go = new GameObject(name) { activeSelf = active };

@@ -4,7 +4,6 @@ using System.Globalization;
 using UnityEngine;
 
 Dictionary<string, GameObject> objects = Host.Load();
-UnityEngine.Object[] sounds = Resources.LoadAll("Sounds");
 
 string line;
 while ((line = Console.ReadLine()) != null) {
@@ -36,7 +35,7 @@ GameObject Touch(string name) {
 
 object Argument(string word) {
 	if (objects.TryGetValue(word, out GameObject go)) return go;
-	UnityEngine.Object sound = sounds.FirstOrDefault(s => s.name == word);
+	UnityEngine.Object sound = Host.Sounds.FirstOrDefault(s => s.name == word);
 	if (sound != null) return sound;
 	if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number)) return number;
 	return bool.TryParse(word, out bool flag) ? flag : word;

@@ -53,11 +53,11 @@ namespace UnityEngine {
 			return component;
 		}
 
-		/// <summary>Calls the method on each component that has it; false when none has it or the object is destroyed.</summary>
-		public bool SendMessage(string method, params object[] args) {
-			bool any = false;
-			foreach (Component component in components.ToArray()) any |= this && component.Call(method, args);
-			return any;
+		/// <summary>Calls the method on each component that has it, until the object is destroyed.</summary>
+		public void SendMessage(string method, params object[] args) {
+			foreach (Component component in components.ToArray()) {
+				if (this) component.Call(method, args);
+			}
 		}
 	}
 

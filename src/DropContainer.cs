@@ -68,12 +68,20 @@ public class DropContainer : MonoBehaviour {
 			// drop.
 			index++;
 			sprite.sprite2D = bpSprites[index];
+			// Last step, the same win as a drop.
+			if (index == dropItem.Length) {
+				if(disableColliderAfterAction) collider.enabled = false;
+				if(disableObjectAfterAction) gameObject.SetActive(false);
+				StarGame.Instance.resetButton.SetActive(true);
+				StarGame.Instance.canShowColors = true;
+			}
 		}
 	}
 	//Reset level from startup pose
 	public void ResetLevel(){
-		// Re-enabled because the last step may have turned the collider off.
+		// Re-enabled because the last step may have turned the collider or the object off.
 		collider.enabled = true;
+		gameObject.SetActive(true);
 		index = 0;
 		sprite.sprite2D = bpSprites[0];
 		StarGame.Instance.resetButton.SetActive(false);

@@ -79,6 +79,11 @@ public class GameTests {
 			nail.SendMessage("OnClick");
 		}));
 		Assert.Equal(3, drops.index);
+
+		drops.ResetLevel();
+		drops.dropItem = new[] { Items.None };
+		Assert.Equal("sound wipe|Nail shows cleaned|ResetButton shown", Printed(() => nail.SendMessage("OnClick")));
+		Assert.True(StarGame.Instance.canShowColors);
 	}
 
 	[Fact]
@@ -102,10 +107,11 @@ public class GameTests {
 		}
 
 		drops.disableColliderAfterAction = true;
+		drops.disableObjectAfterAction = true;
 		PaintNail();
 		game.SendMessage("ShowNailsColor");
 		Assert.False(nail.GetComponent<Collider>().enabled);
-		Assert.Equal("Nail shows bare|ResetButton hidden|NailsColors hidden", Printed(() => nail.SendMessage("ResetLevel")));
+		Assert.Equal("Nail shown|Nail shows bare|ResetButton hidden|NailsColors hidden", Printed(() => nail.SendMessage("ResetLevel")));
 		Assert.True(nail.GetComponent<Collider>().enabled);
 		Assert.False(StarGame.Instance.canShowColors);
 		Assert.Equal("Nail shows cleaned|sound wipe", Printed(() => nail.SendMessage("OnDrop", scene["Cotton"])));
